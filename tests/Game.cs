@@ -1,0 +1,105 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using StbImageWriteSharp;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Runs the host as a player would, with a resources folder, saved values and language of its own.
+/// </summary>
+sealed class Game : IDisposable
+{
+	public readonly string Dir = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
+	public string Lang = "en_US.UTF-8";
+
+	public Game()
+	{
+		Directory.CreateDirectory(Dir);
+	}
+
+	string Prefs
+	{
+		get { return Path.Combine(Dir, "PlayerPrefs.txt"); }
+	}
+
+	/// <summary>
+	/// Writes the question and answer pictures of a puzzle: rows[0] is the bottom row, '1' a filled
+	/// cell; each cell is 60/size pixels, as the game samples them.
+	/// </summary>
+	public void Puzzle(int no, params string[] rows)
+	{
+		int cell = 60 / rows.Length;
+		Png(Define.Question_list[no], (x, y) => rows[y / cell][x / cell] == '1' ? (byte)0 : (byte)255);
+		Png(Define.QuestionA_list[no], (x, y) => 90);
+	}
+
+	void Png(string path, Func<int, int, byte> grey)
+	{
+		byte[] data = new byte[60 * 60 * 3];
+		for(int i = 0; i < 60 * 60; i++)
+		{
+			// PNG rows run from the top; the puzzle's y from the bottom.
+			byte v = grey(i % 60, 59 - i / 60);
+			data[i * 3] = data[i * 3 + 1] = data[i * 3 + 2] = v;
+		}
+		string file = Path.Combine(Dir, path + ".png");
+		Directory.CreateDirectory(Path.GetDirectoryName(file));
+		using FileStream stream = File.Create(file);
+		new ImageWriter().WritePng(data, 60, 60, ColorComponents.RedGreenBlue, stream);
+	}
+
+	public int Pref(string key)
+	{
+		if(!File.Exists(Prefs)) return 0;
+		string line = File.ReadAllLines(Prefs).LastOrDefault(l => l.StartsWith(key + "\t"));
+		return line == null ? 0 : int.Parse(line.Substring(key.Length + 1));
+	}
+
+	public void SetPref(string key, int value)
+	{
+		File.AppendAllText(Prefs, key + "\t" + value + "\n");
+	}
+
+	/// <summary>
+	/// Starts the host on a scene, feeds it the commands and returns what it printed; the run
+	/// must end cleanly.
+	/// </summary>
+	public string[] Play(string commands, string scene = "startTemp")
+	{
+		string host = Path.Combine(AppContext.BaseDirectory, "Host.dll");
+		ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + host + "\" " + scene)
+		{
+			RedirectStandardInput = true,
+			RedirectStandardOutput = true,
+			RedirectStandardError = true,
+			WorkingDirectory = Dir
+		};
+		start.Environment["RESOURCES_DIR"] = Dir;
+		start.Environment["PLAYERPREFS_FILE"] = Prefs;
+		start.Environment["LANG"] = Lang;
+		using Process process = Process.Start(start);
+		process.StandardInput.Write("net on\n" + commands.Replace(";", "\n") + "\n");
+		process.StandardInput.Close();
+		string errors = process.StandardError.ReadToEndAsync().Result;
+		string output = process.StandardOutput.ReadToEnd();
+		process.WaitForExit();
+		Assert.True(process.ExitCode == 0, output + errors);
+		return output.Split('\n', StringSplitOptions.RemoveEmptyEntries);
+	}
+
+	/// <summary>
+	/// The listed lines of objects of that name (or name prefix), without their position.
+	/// </summary>
+	public static string[] Shown(string[] output, string name)
+	{
+		return output.Where(l => l.StartsWith(name)).Select(l => l.Split(' ', 5)).Select(p => p[0] + (p.Length > 4 ? " " + p[4] : "")).ToArray();
+	}
+
+	public void Dispose()
+	{
+		Directory.Delete(Dir, true);
+	}
+}
