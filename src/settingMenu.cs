@@ -58,12 +58,12 @@ public class settingMenu : MonoBehaviour {
 	}
 	//BGMの設定
 	void setBgm(){
-		// Pressing button i stores i, so "on" (0) saves 0 and "off" (1) saves 1. Both buttons flip
-		// together, keeping the pair opposite as loadBgmSeState set them.
+		// Pressing button i stores i, so "on" (0) saves 0 and "off" (1) saves 1. The pressed button
+		// is lit and the other is not, as loadBgmSeState set them.
 		for(int i=0;i<2;i++){
 			if(bgmBtn[i].getAction() == 1){
-				bgmBtn[0].setOnoff();
-				bgmBtn[1].setOnoff();
+				bgmBtn[i].setState(true);
+				bgmBtn[1-i].setState(false);
 				PlayerPrefs.SetInt("MuteBGM",i);
 				soundWork.setMuteBGM();
 			}
@@ -73,8 +73,8 @@ public class settingMenu : MonoBehaviour {
 	void setSe(){
 		for(int i=0;i<2;i++){
 			if(seBtn[i].getAction() == 1){
-				seBtn[0].setOnoff();
-				seBtn[1].setOnoff();
+				seBtn[i].setState(true);
+				seBtn[1-i].setState(false);
 				PlayerPrefs.SetInt("MuteSE",i);
 				soundWork.setMuteSE();
 			}

@@ -62,5 +62,6 @@ public class stagebtn : clickBtn {
 		}
 	}
 	public void SetEnabled(bool enableF){
+		GetComponent<BoxCollider2D>().enabled = enableF;
 	}
 }
