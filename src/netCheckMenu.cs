@@ -38,7 +38,7 @@ public class netCheckMenu : MonoBehaviour {
 				// If still offline the popup stays and the retry button works again.
 				if(Application.internetReachability != NetworkReachability.NotReachable){
 					gameObject.SetActive(false);
-					adbanner.Instance.showNone();
+					adbanner.Instance.hide();
 					adbanner.Instance.initNend();
 				}
 			}

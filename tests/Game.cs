@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using StbImageWriteSharp;
 using Xunit;
 
@@ -91,11 +92,12 @@ sealed class Game : IDisposable
 	}
 
 	/// <summary>
-	/// The listed lines of objects of that name (or name prefix), without their position.
+	/// The lines that "show" listed for objects whose name starts with the prefix, without their
+	/// position.
 	/// </summary>
-	public static string[] Shown(string[] output, string name)
+	public static string[] Shown(string[] output, string prefix)
 	{
-		return output.Where(l => l.StartsWith(name)).Select(l => l.Split(' ', 5)).Select(p => p[0] + (p.Length > 4 ? " " + p[4] : "")).ToArray();
+		return output.Select(l => Regex.Match(l, @"^(.+?) -?[\d.]+ -?[\d.]+ -?[\d.]+( .*)?$")).Where(m => m.Success && m.Groups[1].Value.StartsWith(prefix)).Select(m => m.Groups[1].Value + m.Groups[2].Value).ToArray();
 	}
 
 	public void Dispose()
