@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -98,6 +99,45 @@ sealed class Game : IDisposable
 	public static string[] Shown(string[] output, string prefix)
 	{
 		return output.Select(l => Regex.Match(l, @"^(.+?) -?[\d.]+ -?[\d.]+ -?[\d.]+( .*)?$")).Where(m => m.Success && m.Groups[1].Value.StartsWith(prefix)).Select(m => m.Groups[1].Value + m.Groups[2].Value).ToArray();
+	}
+
+	/// <summary>
+	/// The world point of cell (x, y) on the 5 by 5 board; y 0 is the bottom row.
+	/// </summary>
+	public static string Cell(int x, int y)
+	{
+		return (-0.16f + 0.63f * x).ToString(CultureInfo.InvariantCulture) + " " + (-1.7f + 0.63f * y).ToString(CultureInfo.InvariantCulture);
+	}
+
+	/// <summary>
+	/// A straight stroke from one cell to another with the button held.
+	/// </summary>
+	public static string Stroke(int x0, int y0, int x1, int y1)
+	{
+		return "press " + Cell(x0, y0) + ";move " + Cell(x1, y1) + ";release;";
+	}
+
+	// The tool buttons under the board.
+	public const string Cursor = "tap -0.45 -3.15;", Memo = "tap 0.5 -3.15;", Pin = "tap 1.45 -3.15;", Pen = "tap 2.4 -3.15;";
+
+	/// <summary>
+	/// A listing of the 5 by 5 board (the last, or one that many before it), rows from the top
+	/// split by '/': '.' blank, 'P' pen, 'x' pin, 'm' memo.
+	/// </summary>
+	public static string Marks(string[] output, int before = 0)
+	{
+		string[] cells = Shown(output, "baseCell").Chunk(25).Reverse().ElementAt(before).Select(l => l.Contains("sprite=pen") ? "P" : l.Contains("sprite=pin") ? "x" : l.Contains("sprite=memo") ? "m" : ".").ToArray();
+		return string.Join("/", Enumerable.Range(0, 5).Select(r => string.Concat(Enumerable.Range(0, 5).Select(x => cells[x * 5 + 4 - r]))));
+	}
+
+	/// <summary>
+	/// For the last listing of a 5 by 5 board's clues: columns 0 to 4, then rows 0 to 4, each 'B'
+	/// when its clues are blue.
+	/// </summary>
+	public static string BlueLines(string[] output)
+	{
+		string[] nums = Shown(output, "game_num").TakeLast(30).ToArray();
+		return string.Concat(Enumerable.Range(0, 5).Select(i => nums[i * 3]).Concat(Enumerable.Range(15, 5).Select(i => nums[i])).Select(l => l.Contains("color=0,0.6,1,1") ? 'B' : '.'));
 	}
 
 	public void Dispose()
