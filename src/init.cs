@@ -181,7 +181,7 @@ public class init : MonoBehaviour {
 		for(int i = 0; i < 5; i++) {
 			count = 0;
 			num_cer = 0;
-			for(int j=0; j < 5; j++) {
+			for(int j=4; j >= 0; j--) {
 				if(cellset[j,i].GetData() == 1){
 					count += 1;
 				}else if(count > 0){

@@ -6,16 +6,6 @@ public class BoardTests
 {
 	const string Resume = "tap btn_start;tap btn_continue;wait 1;";
 
-	/// <summary>
-	/// The clue numbers of the last listing, columns then rows, slots split by spaces.
-	/// </summary>
-	static string Clues(string[] output)
-	{
-		string[] nums = Shown(output, "game_num").TakeLast(30).Select(l => l.Contains("sprite=game_num") ? int.Parse(l.Substring(l.IndexOf("game_num", 5) + 8, 2)).ToString() : "").ToArray();
-		return string.Join("|", Enumerable.Range(0, 5).Select(i => string.Join(" ", nums.Skip(i * 3).Take(3).Where(n => n != "")))) + " / "
-			+ string.Join("|", Enumerable.Range(0, 5).Select(j => string.Join(" ", new[] { nums[15 + j], nums[20 + j], nums[25 + j] }.Where(n => n != ""))));
-	}
-
 	[Fact]
 	public void BoardShowsCluesFromThePictureAndPinsEmptyLines()
 	{
