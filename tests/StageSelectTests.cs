@@ -33,11 +33,13 @@ public class StageSelectTests
 	}
 
 	[Fact]
-	public void PagingWrapsInsideEachGroup()
+	public void PagingWrapsInsideEachGroupAndFramesFollowTheBands()
 	{
 		using Game game = new Game();
-		string[] output = game.Play(Open + string.Concat(new[] { "5", "10", "15", "20" }.Select(b => "tap btn_" + b + ";tap btn_pageBack;show pageText;tap btn_pageNext;show pageText;")));
-		Assert.Equal(new[] { "13 / 13", "1 / 13", "25 / 25", "1 / 25", "23 / 23", "1 / 23", "2 /  2", "1 /  2" }.Select(t => "pageText text=\"" + t + "\""), Shown(output, "pageText"));
+		string[] output = game.Play(Open + string.Concat(new[] { "5", "10", "15", "20" }.Select(b => "tap btn_" + b + ";tap btn_pageBack;show pageText;show frame;tap btn_pageNext;show pageText;show frame;")));
+		// Each listing is a page's text and its 16 frames; the bands start on pages 14, 39 and 62.
+		Assert.Equal(new[] { "13 / 13 Frame_5_big", "1 / 13 Frame_5_big", "25 / 25 Frame_10_big", "1 / 25 Frame_10_big", "23 / 23 Frame_15_big", "1 / 23 Frame_15_big", "2 /  2 Frame_20_big none", "1 /  2 Frame_20_big" },
+			Shown(output, "").Chunk(17).Select(page => page[0].Split('"')[1] + " " + string.Join(" ", page.Skip(1).Select(f => f.Split('=')[1]).Distinct())));
 	}
 
 	[Fact]
