@@ -117,6 +117,9 @@ sealed class Game : IDisposable
 		return "press " + Cell(x0, y0) + ";move " + Cell(x1, y1) + ";release;";
 	}
 
+	// Continue from the title into the game saved in PLAYING, its board set up.
+	public const string Resume = "tap btn_start;tap btn_continue;wait 1;";
+
 	// The tool buttons under the board.
 	public const string Cursor = "tap -0.45 -3.15;", Memo = "tap 0.5 -3.15;", Pin = "tap 1.45 -3.15;", Pen = "tap 2.4 -3.15;";
 

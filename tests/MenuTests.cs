@@ -4,8 +4,6 @@ using static Game;
 
 public class MenuTests
 {
-	const string Resume = "tap btn_start;tap btn_continue;wait 1;";
-
 	[Fact]
 	public void MenuResetsKeepingPinsAndSavesBeforeLeaving()
 	{

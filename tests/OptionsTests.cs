@@ -26,7 +26,7 @@ public class OptionsTests
 
 		game.Puzzle(0, "11111", "11111", "11111", "11111", "11111");
 		game.SetPref("PLAYING", 1);
-		output = game.Play("tap btn_start;tap btn_continue;wait 1;tap menu_back;tap btn_options;wait 1;show bgm_btn;tap bgm_btn_on;show SoundWork");
+		output = game.Play(Game.Resume + "tap menu_back;tap btn_options;wait 1;show bgm_btn;tap bgm_btn_on;show SoundWork");
 		Assert.Equal(new[] { "bgm_btn_on sprite=bgm_btn_on_off", "bgm_btn_off sprite=bgm_btn_off_on" }, Game.Shown(output, "bgm_btn"));
 		Assert.Equal(0, game.Pref("MuteBGM"));
 		Assert.StartsWith("SoundWork audio=BGM_06 playing audio=", Game.Shown(output, "SoundWork").Single());
