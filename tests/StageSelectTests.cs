@@ -10,10 +10,11 @@ public class StageSelectTests
 	public void EmptySlotsOnTheLastPageTakeNoTaps()
 	{
 		using Game game = new Game();
-		string[] output = game.Play(Open + "tap btn_20;tap btn_pageNext;tap -1.95 -0.9;show");
+		string[] output = game.Play(Open + "tap btn_20;tap btn_pageNext;tap -1.95 -0.9;show;tap btn_pageNext;tap -1.95 -0.9;show check_menu");
 		Assert.Contains("pageText text=\"2 /  2\"", Game.Shown(output, "pageText"));
 		Assert.Equal(Enumerable.Range(993, 8).Select(n => "TextPrefab(Clone) text=\"" + n + "\"").Concat(Enumerable.Repeat("TextPrefab(Clone) text=\"\"", 8)), Game.Shown(output, "TextPrefab"));
-		Assert.Empty(Game.Shown(output, "check_menu"));
+		// Only the full page's slot opens the preview.
+		Assert.Single(Game.Shown(output, "check_menu"));
 	}
 
 	[Fact]
