@@ -110,14 +110,16 @@ public class SoundWork : MonoBehaviour {
 	
 	//BGM強制停止
 	public void stopBGM() {
-		// Called before any playBGM, audioSourceBGM is still null because LoadSoundData has not
-		// run.
+		// Before any play call there are no sources yet and nothing plays.
+		if(!initF) return;
 		audioSourceBGM.Stop();
 	}
 	
 	//BGM消音設定
 	public void setMuteBGM() {
-		// A missing key reads as 0, so sound is on by default; any non-zero value mutes.
+		// A missing key reads as 0, so sound is on by default; any non-zero value mutes. Before any
+		// play call there is no source yet: the next play call applies the setting.
+		if(!initF) return;
 		if (PlayerPrefs.GetInt("MuteBGM") == 0) {
 			audioSourceBGM.mute = false;
 		} else {
@@ -126,6 +128,7 @@ public class SoundWork : MonoBehaviour {
 	}
 	//SE消音設定
 	public void setMuteSE() {
+		if(!initF) return;
 		if (PlayerPrefs.GetInt("MuteSE") == 0) {
 			audioSourceSE.mute = false;
 		} else {

@@ -97,6 +97,8 @@ public class adbanner : MonoBehaviour
 		if (bannerView != null) {
 			bannerView.Destroy();
 			bannerView2.Destroy();
+			bannerView = null;
+			bannerView2 = null;
 		}
 	}
 	
@@ -189,6 +191,7 @@ public class adbanner : MonoBehaviour
 	
 	public void HandleAdClosedI(object sender, System.EventArgs args)
 	{
+		interstitial.Destroy();
 		RequestInterstitial();//閉じたら再度生成
 	}
 

@@ -799,14 +799,14 @@ public class base_init : MonoBehaviour {
 
 			if(tableSize > 10)
 			{
-				// Pointer travel is converted to whole cells and rounded up. For example, with
-				// baseSize 0.43, a move of +0.5 units gives ceil(1.16) = 2 cells.
-				mX = Mathf.CeilToInt((mouseTap.x - cusorStart.x)/(baseSize * 1.0f));
-				mY = Mathf.CeilToInt((mouseTap.y - cusorStart.y)/(baseSize * 1.0f));
+				// Pointer travel is converted to whole cells and rounded to the nearest. For example,
+				// with baseSize 0.43, a move of +0.5 units gives round(1.16) = 1 cell.
+				mX = Mathf.RoundToInt((mouseTap.x - cusorStart.x)/(baseSize * 1.0f));
+				mY = Mathf.RoundToInt((mouseTap.y - cusorStart.y)/(baseSize * 1.0f));
 			}else
 			{
-				mX = Mathf.CeilToInt((mouseTap.x - cusorStart.x)/(baseSize * 1.0f));
-				mY = Mathf.CeilToInt((mouseTap.y - cusorStart.y)/(baseSize * 1.0f));
+				mX = Mathf.RoundToInt((mouseTap.x - cusorStart.x)/(baseSize * 1.0f));
+				mY = Mathf.RoundToInt((mouseTap.y - cusorStart.y)/(baseSize * 1.0f));
 			}
 
 			int tX = drawStartX + mX;
@@ -1580,6 +1580,7 @@ public class base_init : MonoBehaviour {
 			if(frameCnt > 1)
 			{
 				clearWorkF = 5;
+				frameCnt = 0;
 			}
 		}
 		//リターンまち
@@ -1679,7 +1680,8 @@ public class base_init : MonoBehaviour {
 			sleepTime = Time.realtimeSinceStartup;
 		}else{
 			//5分(300秒)以上ていしならば？
-			if ((Time.realtimeSinceStartup - sleepTime) > 300.0f)
+			// A resume with no pause before it (sleepTime 0) shows nothing.
+			if (sleepTime > 0 && (Time.realtimeSinceStartup - sleepTime) > 300.0f)
 			{
 				adbanner.Instance.showInterstitial();
 				startTime = Time.realtimeSinceStartup;

@@ -140,6 +140,7 @@ public class cell : MonoBehaviour {
 	}
 
 	public void setRenderRev(){
+		if(notWork == 1) return;
 		if(checkModeState()){
 			rend.sprite = cell_state_pic[mode];
 			state = mode;

@@ -273,8 +273,8 @@ public class stageSelect : MonoBehaviour {
 			sleepTime = Time.realtimeSinceStartup;
 		} else {
 			// The interstitial shows only when more than 300 seconds pass between pause and
-			// resume.
-			if( (Time.realtimeSinceStartup - sleepTime) >300){
+			// resume; a resume with no pause before it (sleepTime 0) shows nothing.
+			if( sleepTime > 0 && (Time.realtimeSinceStartup - sleepTime) >300){
 				adbanner.Instance.showInterstitial();
 			}
 		}

@@ -110,7 +110,7 @@ public class title : MonoBehaviour {
 		} else {
 			// Same rule as the stage picker: the interstitial shows only after a pause of more
 			// than 300 seconds.
-			if( (Time.realtimeSinceStartup - sleepTime) >300){
+			if( sleepTime > 0 && (Time.realtimeSinceStartup - sleepTime) >300){
 				adbanner.Instance.showInterstitial();
 			}
 		}

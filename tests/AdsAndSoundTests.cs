@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 using static Game;
 
@@ -14,6 +17,29 @@ public class AdsAndSoundTests
 		Assert.Equal(4, output.Count(l => l == "ad: interstitial loaded"));
 		Assert.Single(output, "ad: nend loaded");
 		Assert.Equal(new[] { "ad: banner Top shown", "ad: banner Bottom hidden" }, output.Where(l => l.StartsWith("ad: banner")).TakeLast(2));
+	}
+
+	[Fact]
+	public void DestroyedBannersAreRequestedAnewWhenShown()
+	{
+		adbanner ads = adbanner.Instance;
+		StringWriter output = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(output);
+		ads.destroy();
+		ads.show();
+		Console.SetOut(console);
+		Assert.Equal(new[] { "ad: banner Top destroyed", "ad: banner Bottom destroyed", "ad: banner Top loaded", "ad: banner Bottom loaded", "ad: banner Top shown", "ad: banner Bottom shown" },
+			output.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries).Where(l => l.StartsWith("ad: banner")));
+	}
+
+	[Fact]
+	public void SoundCanBeStoppedAndMutedBeforeItFirstPlays()
+	{
+		SoundWork sound = new GameObject("SoundWork").AddComponent<SoundWork>();
+		sound.stopBGM();
+		sound.setMuteBGM();
+		sound.setMuteSE();
 	}
 
 	[Fact]

@@ -74,11 +74,13 @@ public class BoardTests
 		game.SetPref("PLAYING", 1);
 		string[] output = game.Play(Resume + Cursor + "tap " + Cell(2, 1) + ";wait 1;show cursorBar;"
 			+ "press 0 0;wait 13;show cusorCancelArea;move 1 0;release;show baseCell;"
-			+ "press 0 0;wait 13;move -1.08 1.91;release;show baseCell;" + Pen + "show baseCell");
+			+ "press 0 0;wait 13;move -1.08 1.91;release;show baseCell;" + Pen + "show baseCell;"
+			// A drag of less than half a cell up and right stays on the cursor cell.
+			+ "press 0 0;wait 13;move 0.1 0.1;release;show baseCell");
 		Assert.Equal(new[] { "1.1 2.38", "-1.72 -1.07" }, output.Where(l => l.StartsWith("cursorBar")).Select(l => string.Join(" ", l.Split(' ').Skip(1).Take(2))));
 		Assert.Single(Shown(output, "cusorCancelArea"));
 		string drawn = "...../...../...../..PPP/.....";
-		Assert.Equal(new[] { drawn, drawn, "...../...../...../..PP./....." }, new[] { Marks(output, 2), Marks(output, 1), Marks(output) });
+		Assert.Equal(new[] { drawn, drawn, "...../...../...../..PP./.....", drawn }, new[] { Marks(output, 3), Marks(output, 2), Marks(output, 1), Marks(output) });
 	}
 
 	[Fact]

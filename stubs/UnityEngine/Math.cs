@@ -110,6 +110,11 @@ namespace UnityEngine
 		{
 			return (int)System.Math.Ceiling(f);
 		}
+
+		public static int RoundToInt(float f)
+		{
+			return (int)System.Math.Round(f);
+		}
 	}
 
 	public static class Random

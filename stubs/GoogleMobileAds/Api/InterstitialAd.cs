@@ -22,5 +22,10 @@ namespace GoogleMobileAds.Api
 			Console.WriteLine("ad: interstitial shown");
 			AdClosed?.Invoke(this, EventArgs.Empty);
 		}
+
+		public void Destroy()
+		{
+			Console.WriteLine("ad: interstitial destroyed");
+		}
 	}
 }
