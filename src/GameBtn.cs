@@ -108,7 +108,7 @@ public class GameBtn : MonoBehaviour {
 		// also counts as a click.
 		if (Input.GetMouseButtonUp(0)) {		// 左クリックが離されたとき
 			// OverlapPoint works in world space; the z of 10 does not affect a 2D box test.
-			return col.OverlapPoint((Vector2)Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,10.0f)));//10代入はBoxで使うだけ不要
+			return col.OverlapPoint(Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,10.0f)));//10代入はBoxで使うだけ不要
 		}
 		return false;
 	}

@@ -158,7 +158,7 @@ public class base_init : MonoBehaviour {
 			Vector3 temPos = new Vector3(-0.45f + 0.95f * i,-3.15f,-0.05f);
 			GameObject btnObj = (GameObject)Instantiate(Resources.Load("Prefab/btn_base"),temPos,Quaternion.identity);
 
-			btnSet[i] = btnObj.GetComponent<GameBtn>() as GameBtn;
+			btnSet[i] = btnObj.GetComponent<GameBtn>();
 		}
 
 		// workType 3 is the pen, the default tool; 1 is memo and 2 is pin, matching SetPenMode.
@@ -168,17 +168,17 @@ public class base_init : MonoBehaviour {
 
 		tableSize = 5;
 
-		question = gameObject.AddComponent<LoadQuestion>() as LoadQuestion;
+		question = gameObject.AddComponent<LoadQuestion>();
 
-		soundWork = SoundWork.Instance as SoundWork;
+		soundWork = SoundWork.Instance;
 
-		saveloadObj = gameObject.AddComponent<saveload>() as saveload;
+		saveloadObj = gameObject.AddComponent<saveload>();
 
 		Application.targetFrameRate = 60;
 
 		drawF = 0;
 
-		rend = GetComponent<SpriteRenderer>() as SpriteRenderer;
+		rend = GetComponent<SpriteRenderer>();
 		
 		int levelset = 0;
 		quiz_no = no;
@@ -265,7 +265,7 @@ public class base_init : MonoBehaviour {
 
 		// A line of n cells holds at most ceil(n/2) separate runs, because runs need gaps between
 		// them. For example, 5 gives 3 and 15 gives 8, so this sizes the clue tables.
-		ansSize = Mathf.CeilToInt(((float)tableSize) / 2.0f);
+		ansSize = Mathf.CeilToInt(tableSize / 2.0f);
 		//数値テーブルの生成
 		num_cellset_U = new num_cell[tableSize,ansSize];
 		for(int i = 0;i < tableSize;i++)
@@ -276,19 +276,19 @@ public class base_init : MonoBehaviour {
 				// because cells there are small.
 				if(tableSize == 20)
 				{
-					Vector3 tempPos = new Vector3(basePosX + baseSize * i,basePosY + baseSize * (((float)j) * 0.85f + tableSize),-0.2f);
+					Vector3 tempPos = new Vector3(basePosX + baseSize * i,basePosY + baseSize * (j * 0.85f + tableSize),-0.2f);
 					GameObject tempObj = (GameObject)Instantiate(Resources.Load("Prefab/game_num"),tempPos,Quaternion.identity);
 					num_cellset_U[i,j] = tempObj.GetComponent<num_cell>();
 					num_cellset_U[i,j].SetScale(scaleRate*1.25f);
 				}else if(quiz_no + 1 == 616 || quiz_no + 1 == 735)
 				{
-					Vector3 tempPos = new Vector3(basePosX + baseSize * i,basePosY + baseSize * (((float)j) * 0.4f + tableSize),-0.2f);
+					Vector3 tempPos = new Vector3(basePosX + baseSize * i,basePosY + baseSize * (j * 0.4f + tableSize),-0.2f);
 					GameObject tempObj = (GameObject)Instantiate(Resources.Load("Prefab/game_num"),tempPos,Quaternion.identity);
 					num_cellset_U[i,j] = tempObj.GetComponent<num_cell>();
 					num_cellset_U[i,j].SetScale(scaleRate*0.7f);
 				}else
 				{
-					Vector3 tempPos = new Vector3(basePosX + baseSize * i,basePosY + baseSize * (((float)j) * 0.5f + tableSize),-0.2f);
+					Vector3 tempPos = new Vector3(basePosX + baseSize * i,basePosY + baseSize * (j * 0.5f + tableSize),-0.2f);
 					GameObject tempObj = (GameObject)Instantiate(Resources.Load("Prefab/game_num"),tempPos,Quaternion.identity);
 					num_cellset_U[i,j] = tempObj.GetComponent<num_cell>();
 					num_cellset_U[i,j].SetScale(scaleRate*0.8f);
@@ -303,19 +303,19 @@ public class base_init : MonoBehaviour {
 			{
 				if(tableSize == 20)
 				{
-					Vector3 tempPos = new Vector3(basePosX - baseSize * ((float)i * 0.85f + 1.0f),basePosY + baseSize * j,-0.2f);
+					Vector3 tempPos = new Vector3(basePosX - baseSize * (i * 0.85f + 1.0f),basePosY + baseSize * j,-0.2f);
 					GameObject tempObj = (GameObject)Instantiate(Resources.Load("Prefab/game_num"),tempPos,Quaternion.identity);
 					num_cellset_L[i,j] = tempObj.GetComponent<num_cell>();
 					num_cellset_L[i,j].SetScale(scaleRate*1.25f);
 				}else if(quiz_no + 1 == 609)
 				{
-					Vector3 tempPos = new Vector3(basePosX - baseSize * ((float)i * 0.4f + 1.0f),basePosY + baseSize * j,-0.2f);
+					Vector3 tempPos = new Vector3(basePosX - baseSize * (i * 0.4f + 1.0f),basePosY + baseSize * j,-0.2f);
 					GameObject tempObj = (GameObject)Instantiate(Resources.Load("Prefab/game_num"),tempPos,Quaternion.identity);
 					num_cellset_L[i,j] = tempObj.GetComponent<num_cell>();
 					num_cellset_L[i,j].SetScale(scaleRate*0.75f);
 				}else
 				{
-					Vector3 tempPos = new Vector3(basePosX - baseSize * ((float)i * 0.5f + 1.0f),basePosY + baseSize * j,-0.2f);
+					Vector3 tempPos = new Vector3(basePosX - baseSize * (i * 0.5f + 1.0f),basePosY + baseSize * j,-0.2f);
 					GameObject tempObj = (GameObject)Instantiate(Resources.Load("Prefab/game_num"),tempPos,Quaternion.identity);
 					num_cellset_L[i,j] = tempObj.GetComponent<num_cell>();
 					num_cellset_L[i,j].SetScale(scaleRate*0.8f);
@@ -340,23 +340,23 @@ public class base_init : MonoBehaviour {
 			checkBarSize = 2.49f;
 			break;
 		case 1:
-			tempSpr = checkBar_U.GetComponent<SpriteRenderer>() as SpriteRenderer;
+			tempSpr = checkBar_U.GetComponent<SpriteRenderer>();
 			tempSpr.sprite = Resources.Load<Sprite>("Img/cursor_10");
-			tempSpr = checkBar_L.GetComponent<SpriteRenderer>() as SpriteRenderer;
+			tempSpr = checkBar_L.GetComponent<SpriteRenderer>();
 			tempSpr.sprite = Resources.Load<Sprite>("Img/cursor_10");
 			checkBarSize = 1.89f;
 			break;
 		case 2:
-			tempSpr = checkBar_U.GetComponent<SpriteRenderer>() as SpriteRenderer;
+			tempSpr = checkBar_U.GetComponent<SpriteRenderer>();
 			tempSpr.sprite = Resources.Load<Sprite>("Img/cursor_15");
-			tempSpr = checkBar_L.GetComponent<SpriteRenderer>() as SpriteRenderer;
+			tempSpr = checkBar_L.GetComponent<SpriteRenderer>();
 			tempSpr.sprite = Resources.Load<Sprite>("Img/cursor_15");
 			checkBarSize = 1.25f;
 			break;
 		case 3:
-			tempSpr = checkBar_U.GetComponent<SpriteRenderer>() as SpriteRenderer;
+			tempSpr = checkBar_U.GetComponent<SpriteRenderer>();
 			tempSpr.sprite = Resources.Load<Sprite>("Img/cursor_20");
-			tempSpr = checkBar_L.GetComponent<SpriteRenderer>() as SpriteRenderer;
+			tempSpr = checkBar_L.GetComponent<SpriteRenderer>();
 			tempSpr.sprite = Resources.Load<Sprite>("Img/cursor_20");
 			checkBarSize = 1.6f;
 			break;
@@ -377,7 +377,7 @@ public class base_init : MonoBehaviour {
 		clearTitle.SetActive(false);
 
 		//クイズタイトルの処理
-		TextMesh tempText = clearTitle.GetComponent<TextMesh>() as TextMesh;
+		TextMesh tempText = clearTitle.GetComponent<TextMesh>();
 		string systemLanguage = Application.systemLanguage.ToString();
 		string tempStr = Define.QuestionA_text[no];
 		// Any system language other than Japanese uses the English title, and the scale thresholds
@@ -421,16 +421,16 @@ public class base_init : MonoBehaviour {
 
 		cusorCancelArea.SetActive(false);
 
-		Vector3 cusorPos = new Vector3(basePosX - 0.5f*baseSize - 0.605f,basePosY + (baseSize*((float)tableSize - 0.5f) + 0.775f),-0.02f);
+		Vector3 cusorPos = new Vector3(basePosX - 0.5f*baseSize - 0.605f,basePosY + (baseSize*(tableSize - 0.5f) + 0.775f),-0.02f);
 		cusorCancelArea.transform.localPosition = cusorPos;
 
-		cusorCancelAreaObj = cusorCancelArea.GetComponent<colAera>() as colAera;
+		cusorCancelAreaObj = cusorCancelArea.GetComponent<colAera>();
 
 		//クイズ番号とその難易度表示
-		Vector3 quizTitlePos = new Vector3(basePosX - 0.5f*baseSize - 1.055f,basePosY + (baseSize*((float)tableSize - 0.5f) + 0.975f),-0.01f);
+		Vector3 quizTitlePos = new Vector3(basePosX - 0.5f*baseSize - 1.055f,basePosY + (baseSize*(tableSize - 0.5f) + 0.975f),-0.01f);
 		quizTitle.transform.localPosition = quizTitlePos;
 
-		TextMesh quizText = quizTitle.GetComponent<TextMesh>() as TextMesh;
+		TextMesh quizText = quizTitle.GetComponent<TextMesh>();
 		string quizLabel = "No. ";
 
 		// Zero-pads the number to four digits. For example, index 6 gives "No. 0007" and index 122
@@ -998,7 +998,7 @@ public class base_init : MonoBehaviour {
 	{
 		// The top bar sits over column checkOnX and the left bar beside row checkOnY, each offset
 		// by half its length from the grid edge.
-		Vector3 barPos = new Vector3(basePosX + baseSize * checkOnX,basePosY + baseSize * ((float)tableSize - 0.5f) + checkBarSize/2.0f,-0.2f);
+		Vector3 barPos = new Vector3(basePosX + baseSize * checkOnX,basePosY + baseSize * (tableSize - 0.5f) + checkBarSize/2.0f,-0.2f);
 		checkBar_U.transform.position = barPos;
 
 		barPos = new Vector3(basePosX - baseSize*0.5f - checkBarSize/2.0f,basePosY + baseSize * checkOnY,-0.2f);
@@ -1501,12 +1501,12 @@ public class base_init : MonoBehaviour {
 			{
 				// The offset that brings the grid's centre to the world origin. It is spread over
 				// 60 frames below.
-				moveX = -1.0f * (basePosX + baseSize * ((float)tableSize / 2.0f - 0.5f));
-				moveY = -1.0f * (basePosY + baseSize * ((float)tableSize / 2.0f - 0.5f));
+				moveX = -1.0f * (basePosX + baseSize * (tableSize / 2.0f - 0.5f));
+				moveY = -1.0f * (basePosY + baseSize * (tableSize / 2.0f - 0.5f));
 				
 				// The shrink fraction that makes the grid 3.15 units wide. For size 5, 0.63 × 5 =
 				// 3.15, so it is 0 and nothing shrinks. For size 10, 1 - 3.15/4.3 ≈ 0.27.
-				moveScale = 1.0f - 3.15f / (baseSize * (float)tableSize);
+				moveScale = 1.0f - 3.15f / (baseSize * tableSize);
 				checkOnX = Time.frameCount;
 			}
 
@@ -1521,18 +1521,18 @@ public class base_init : MonoBehaviour {
 						// distance from it. This closes the gaps left as each cell shrinks.
 						if(tX < ansSize-1)
 						{
-							cellset[tX,(tableSize - tY - 1)].movePos(baseSize * (float)(ansSize - 1 - tX) * (moveScale/60.0f),0);
+							cellset[tX,(tableSize - tY - 1)].movePos(baseSize * (ansSize - 1 - tX) * (moveScale/60.0f),0);
 						}else if(tX > ansSize-1)
 						{
-							cellset[tX,(tableSize - tY - 1)].movePos( -1.0f * baseSize * (float)(tX - ansSize + 1) * (moveScale/60.0f),0);
+							cellset[tX,(tableSize - tY - 1)].movePos( -1.0f * baseSize * (tX - ansSize + 1) * (moveScale/60.0f),0);
 						}
 
 						if(tY < ansSize-1)
 						{
-							cellset[tX,(tableSize - tY - 1)].movePos(0,-1.0f * baseSize * (float)(ansSize - tY - 1) * (moveScale/60.0f));
+							cellset[tX,(tableSize - tY - 1)].movePos(0,-1.0f * baseSize * (ansSize - tY - 1) * (moveScale/60.0f));
 						}else if(tY > ansSize-1)
 						{
-							cellset[tX,(tableSize - tY - 1)].movePos(0,baseSize * (float)(tY - ansSize + 1) * (moveScale/60.0f));
+							cellset[tX,(tableSize - tY - 1)].movePos(0,baseSize * (tY - ansSize + 1) * (moveScale/60.0f));
 						}
 						cellset[tX,(tableSize - tY - 1)].SetScale(scaleRate * (1.0f - moveScale * (frameCnt / 60.0f)));
 					}

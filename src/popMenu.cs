@@ -32,15 +32,15 @@ public class popMenu : MonoBehaviour {
 		string m_language = Application.systemLanguage.ToString();
 		if (m_language != "Japanese"){
 			SpriteRenderer renderMenu = btn_menu[0].GetComponent<SpriteRenderer>();
-			renderMenu.sprite = (Sprite)Resources.Load<Sprite>("Img/english/menu_ac_on_en");
+			renderMenu.sprite = Resources.Load<Sprite>("Img/english/menu_ac_on_en");
 			renderMenu = btn_menu[1].GetComponent<SpriteRenderer>();
-			renderMenu.sprite = (Sprite)Resources.Load<Sprite>("Img/english/menu_save_on_en");
+			renderMenu.sprite = Resources.Load<Sprite>("Img/english/menu_save_on_en");
 			renderMenu = btn_menu[2].GetComponent<SpriteRenderer>();
-			renderMenu.sprite = (Sprite)Resources.Load<Sprite>("Img/english/menu_tutorial_en");
+			renderMenu.sprite = Resources.Load<Sprite>("Img/english/menu_tutorial_en");
 			renderMenu = btn_menu[3].GetComponent<SpriteRenderer>();
-			renderMenu.sprite = (Sprite)Resources.Load<Sprite>("Img/english/menu_option_en");
+			renderMenu.sprite = Resources.Load<Sprite>("Img/english/menu_option_en");
 			renderMenu = btn_menu[4].GetComponent<SpriteRenderer>();
-			renderMenu.sprite = (Sprite)Resources.Load<Sprite>("Img/english/menu_back_title_on_en");
+			renderMenu.sprite = Resources.Load<Sprite>("Img/english/menu_back_title_on_en");
 		}
 	}
 	

@@ -31,11 +31,11 @@ public class settingMenu : MonoBehaviour {
 		string m_language = Application.systemLanguage.ToString();
 		if (m_language != "Japanese"){
 			SpriteRenderer renderMenu = header_pic.GetComponent<SpriteRenderer>();
-			renderMenu.sprite = (Sprite)Resources.Load<Sprite>("Img/english/optionlogo_en");
+			renderMenu.sprite = Resources.Load<Sprite>("Img/english/optionlogo_en");
 			renderMenu = se_pic.GetComponent<SpriteRenderer>();
-			renderMenu.sprite = (Sprite)Resources.Load<Sprite>("Img/english/se_en");
+			renderMenu.sprite = Resources.Load<Sprite>("Img/english/se_en");
 			renderMenu = back_btn.GetComponent<SpriteRenderer>();
-			renderMenu.sprite = (Sprite)Resources.Load<Sprite>("Img/english/start_menu_back_en");
+			renderMenu.sprite = Resources.Load<Sprite>("Img/english/start_menu_back_en");
 		}
 	}
 	

@@ -29,7 +29,7 @@ public class stageFrame : MonoBehaviour {
 		if(!initF){
 			frameAPic = new Sprite[4];
 			for(int i=0;i<4;i++){
-				frameAPic[i] = (Sprite)Resources.Load<Sprite>(frame_list[i]);
+				frameAPic[i] = Resources.Load<Sprite>(frame_list[i]);
 			}
 			initF = true;
 		}

@@ -72,9 +72,9 @@ public class stageSelect : MonoBehaviour {
 		string m_language = Application.systemLanguage.ToString();
 		if (m_language != "Japanese"){
 			SpriteRenderer renderMenu = complete_pic.GetComponent<SpriteRenderer>();
-			renderMenu.sprite = (Sprite)Resources.Load<Sprite>("Img/english/complete_en");
+			renderMenu.sprite = Resources.Load<Sprite>("Img/english/complete_en");
 			renderMenu = backBtn.GetComponent<SpriteRenderer>();
-			renderMenu.sprite = (Sprite)Resources.Load<Sprite>("Img/english/btn_back_small_en");
+			renderMenu.sprite = Resources.Load<Sprite>("Img/english/btn_back_small_en");
 		}
 	}
 	

@@ -38,15 +38,15 @@ public class title : MonoBehaviour {
 		string m_language = Application.systemLanguage.ToString();
 		if (m_language != "Japanese"){
 			SpriteRenderer renderMenu = btn_start2[0].GetComponent<SpriteRenderer>();
-			renderMenu.sprite = (Sprite)Resources.Load<Sprite>("Img/english/start_menu_on_en");
+			renderMenu.sprite = Resources.Load<Sprite>("Img/english/start_menu_on_en");
 			renderMenu = btn_start2[1].GetComponent<SpriteRenderer>();
-			renderMenu.sprite = (Sprite)Resources.Load<Sprite>("Img/english/start_menu_continue_en");
+			renderMenu.sprite = Resources.Load<Sprite>("Img/english/start_menu_continue_en");
 			renderMenu = btn_start2[2].GetComponent<SpriteRenderer>();
-			renderMenu.sprite = (Sprite)Resources.Load<Sprite>("Img/english/start_menu_tutorial_on_en");
+			renderMenu.sprite = Resources.Load<Sprite>("Img/english/start_menu_tutorial_on_en");
 			renderMenu = btn_start2[3].GetComponent<SpriteRenderer>();
-			renderMenu.sprite = (Sprite)Resources.Load<Sprite>("Img/english/start_menu_option_on_en");
+			renderMenu.sprite = Resources.Load<Sprite>("Img/english/start_menu_option_on_en");
 			renderMenu = btn_start2[4].GetComponent<SpriteRenderer>();
-			renderMenu.sprite = (Sprite)Resources.Load<Sprite>("Img/english/start_menu_continue_off_en");
+			renderMenu.sprite = Resources.Load<Sprite>("Img/english/start_menu_continue_off_en");
 			logo.SetActive(false);
 			logo_en.SetActive(true);
 		}
