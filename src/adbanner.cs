@@ -106,9 +106,7 @@ public class adbanner : MonoBehaviour
 	//interstitialの生成
 	private void RequestInterstitial()
 	{
-		string adUnitId = null;
-		
-		adUnitId = "ca-app-pub-0000000000000000/0000000001";
+		string adUnitId = "ca-app-pub-0000000000000000/0000000001";
 
 		
 		interstitial = new InterstitialAd(adUnitId);
@@ -129,8 +127,7 @@ public class adbanner : MonoBehaviour
 		// adSize、adPository いくつかパターンがあるから調べて使う
 		
 		//adUnitId 1つのバナー用
-		string adUnitId = null;
-		adUnitId = "ca-app-pub-0000000000000000/0000000002";
+		string adUnitId = "ca-app-pub-0000000000000000/0000000002";
 		
 		// Create a smart banner at the top of the screen.
 		bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);

@@ -199,9 +199,6 @@ public class base_init : MonoBehaviour {
 			levelset = 0;
 		}
 
-		// Overwritten by the Resources.Load in every branch of the switch below.
-		base_pic = new Sprite();
-
 		switch(levelset)
 		{
 		case 0:
@@ -1010,13 +1007,11 @@ public class base_init : MonoBehaviour {
 	//解答判定
 	void checkWork()
 	{
-		bool tempF;
 		int checkRight = 0;
 
 		for(int i = 0;i < tableSize;i++)
 		{
-			tempF = checkColumn(i);
-			if(tempF)
+			if(checkColumn(i))
 			{
 				for(int j = 0;j < ansSize;j++)
 				{
@@ -1031,8 +1026,7 @@ public class base_init : MonoBehaviour {
 				}
 
 			}
-			tempF = checkRow(i);
-			if(tempF)
+			if(checkRow(i))
 			{
 				for(int j = 0;j < ansSize;j++)
 				{
@@ -1567,11 +1561,11 @@ public class base_init : MonoBehaviour {
 			//花火エフェクト
 			if(frameCnt == 0)
 			{
-				GameObject tempfw1 = (GameObject)Instantiate(Resources.Load("Prefab/firework"),new Vector3(-2.42f,basePosY + baseSize * tableSize * Random.value,-3),Quaternion.identity);
-				GameObject tempfw2 = (GameObject)Instantiate(Resources.Load("Prefab/firework"),new Vector3(-1.14f,basePosY + baseSize * tableSize * Random.value,-3),Quaternion.identity);
-				GameObject tempfw3 = (GameObject)Instantiate(Resources.Load("Prefab/firework"),new Vector3(0.14f,basePosY + baseSize * tableSize * Random.value,-3),Quaternion.identity);
-				GameObject tempfw4 = (GameObject)Instantiate(Resources.Load("Prefab/firework"),new Vector3(1.42f,basePosY + baseSize * tableSize * Random.value,-3),Quaternion.identity);
-				GameObject tempfw5 = (GameObject)Instantiate(Resources.Load("Prefab/firework"),new Vector3(2.7f,basePosY + baseSize * tableSize * Random.value,-3),Quaternion.identity);
+				Instantiate(Resources.Load("Prefab/firework"),new Vector3(-2.42f,basePosY + baseSize * tableSize * Random.value,-3),Quaternion.identity);
+				Instantiate(Resources.Load("Prefab/firework"),new Vector3(-1.14f,basePosY + baseSize * tableSize * Random.value,-3),Quaternion.identity);
+				Instantiate(Resources.Load("Prefab/firework"),new Vector3(0.14f,basePosY + baseSize * tableSize * Random.value,-3),Quaternion.identity);
+				Instantiate(Resources.Load("Prefab/firework"),new Vector3(1.42f,basePosY + baseSize * tableSize * Random.value,-3),Quaternion.identity);
+				Instantiate(Resources.Load("Prefab/firework"),new Vector3(2.7f,basePosY + baseSize * tableSize * Random.value,-3),Quaternion.identity);
 
 				soundWork.playSE(4);
 			}

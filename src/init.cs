@@ -95,17 +95,14 @@ public class init : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Turns a line's clues blue when every cell in it is correct; maskCount is tallied but not
-	/// read here.
+	/// Turns a line's clues blue when every cell in it is correct.
 	/// </summary>
 	private void checkWork(){
-		int maskCount = 0;
 		for(int i=0;i<5;i++){
 			if(checkColumn(i)){
 				for(int j=0; j<3; j++){
 					num_cellset_U[i,j].setBlue();
 				}
-				maskCount += 1;
 			}else{
 				for(int j=0; j<3; j++){
 					num_cellset_U[i,j].setNomal();
@@ -115,7 +112,6 @@ public class init : MonoBehaviour {
 				for(int j=0; j<3; j++){
 					num_cellset_L[j,i].setBlue();
 				}
-				maskCount += 1;
 			}else{
 				for(int j=0; j<3; j++){
 					num_cellset_L[j,i].setNomal();

@@ -34,9 +34,6 @@ public class initMainGame : MonoBehaviour {
 		quizNum = -1;
 		continueF = 0;
 		
-		// The result is discarded; the value is read again in Update.
-		PlayerPrefs.GetInt("GoToPlayNo");
-		
 		// With no network the retry popup blocks play until netCheckMenu hides it.
 		if(Application.internetReachability == NetworkReachability.NotReachable){
 			retry_menu.SetActive(true);

@@ -38,8 +38,6 @@ public class num_cell : MonoBehaviour {
 	/// Only 0 to 20 have sprites; any other value leaves the slot blank but still records numData.
 	/// </summary>
 	public void setNum(int num){
-		// The new Sprite is replaced by the switch below.
-		num_pic = new Sprite();
 		switch(num){
 			case 0:
 					num_pic = Resources.Load<Sprite>("Img/src/game_num00");

@@ -34,10 +34,8 @@ public class stagebtn : clickBtn {
 	public void  Load(int no,Sprite quizSprite){
 		rend = GetComponent<SpriteRenderer>();
 		if(no <1000){
-			// The label is 1-based. no is restored to the 0-based index right after.
-			no++;
-			quizNo.text = no.ToString();
-			no--;
+			// The label is 1-based.
+			quizNo.text = (no + 1).ToString();
 			int frame_type = 0;
 			questionAPic = quizSprite;
 			// The frame follows the quiz's index range. Boundaries are checked from the largest
