@@ -94,7 +94,7 @@ public class base_init : MonoBehaviour {
 	{
 		if(!loadF)
 		{
-			Loaddate(no);
+			LoadData(no);
 			// Stored as no + 1, so a stored 0 cannot be confused with puzzle 0.
 			PlayerPrefs.SetInt("PLAYING",no + 1);
 		}else
@@ -148,7 +148,7 @@ public class base_init : MonoBehaviour {
 		}
 	}
 
-	public void Loaddate(int no)
+	public void LoadData(int no)
 	{
 		// Four tool buttons spaced 0.95 units apart, starting at x = -0.45.
 		btnSet = new GameBtn[4];
@@ -546,7 +546,7 @@ public class base_init : MonoBehaviour {
 			if(Input.GetMouseButton(0))
 			{
 				checkWorkFrame++;
-				// 12 frames is about 0.2 s at the 60 fps target set in Loaddate.
+				// 12 frames is about 0.2 s at the 60 fps target set in LoadData.
 				if(checkWorkFrame > 12)
 				{
 					setDrawStart();
@@ -1285,7 +1285,7 @@ public class base_init : MonoBehaviour {
 		initF = true;
 		SetPenMode();
 
-		// Must run after the grid and clue cells exist, which Loaddate guarantees on the previous
+		// Must run after the grid and clue cells exist, which LoadData guarantees on the previous
 		// frame.
 		setQuiz();
 	}	
@@ -1549,7 +1549,7 @@ public class base_init : MonoBehaviour {
 			{
 				//クリア回数調整
 				int tempClear = PlayerPrefs.GetInt("CLEARTIMES");
-				// Counted here, after the animation. The check-menu test in Loaddate reads this
+				// Counted here, after the animation. The check-menu test in LoadData reads this
 				// value.
 				PlayerPrefs.SetInt("CLEARTIMES",tempClear + 1);
 				
