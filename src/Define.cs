@@ -25,7 +25,7 @@ public class Define {
 	/// This belongs to the same 0 to 3 sequence as the three codes above despite the gap. A new
 	/// request code should take 4 so that it cannot collide with an existing one.
 	/// </summary>
-	public const int ACTION_REQUEST_TITLET		= 3;	//タイトルに戻る
+	public const int ACTION_REQUEST_TITLE		= 3;	//タイトルに戻る
 
 	/// <summary>
 	/// X origin for each board. The suffix _5, _10, _15 or _20 selects the board, and a board's

@@ -69,19 +69,19 @@ public class initMainGame : MonoBehaviour {
 			menu_obj.SetActive(true);
 		}
 		if(menu_obj.activeSelf){
-			switch(menuCtrl.getActiont()){
-				case 1:
+			switch(menuCtrl.getAction()){
+				case Define.ACTION_REQUEST_CLEARALL:
 					main_quiz.clearAllGame();
 					menu_obj.SetActive(false);
 					adbanner.Instance.showNend();
 					break;
-				case 2:
+				case Define.ACTION_REQUEST_SELECT:
 					// Leaving through the menu saves progress first; case 1 clears the board and
 					// keeps the scene.
 					main_quiz.saveContinueGame();
 					Application.LoadLevel("StageSelect");
 					break;
-				case 3:
+				case Define.ACTION_REQUEST_TITLE:
 					main_quiz.saveContinueGame();
 					Application.LoadLevel("title");
 					break;

@@ -12,7 +12,7 @@ public class popMenu : MonoBehaviour {
 	yesnoMenu yesnoMenuObj;
 	/// <summary>
 	/// Shared by all instances and kept across scene loads. Update sets it from the yes/no result,
-	/// and getActiont hands it out once.
+	/// and getAction hands it out once.
 	/// </summary>
 	public static int action;
 
@@ -84,13 +84,13 @@ public class popMenu : MonoBehaviour {
 				switch(yesnoMenuObj.menu_type){
 				case 0:
 					yesno_menu.SetActive(false);
-					action = 1;
+					action = Define.ACTION_REQUEST_CLEARALL;
 					break;
 				case 1:
-					action = 2;
+					action = Define.ACTION_REQUEST_SELECT;
 					break;
 				case 2:
-					action = 3;
+					action = Define.ACTION_REQUEST_TITLE;
 					break;
 				}
 				break;
@@ -104,7 +104,7 @@ public class popMenu : MonoBehaviour {
 	/// Clears any pending action so a stale choice is not acted on when the menu reopens.
 	/// </summary>
 	public void init(){
-		action = 0;
+		action = Define.ACTION_REQUEST_STANDBY;
 		setting_menu.SetActive(false);
 		tutorial_menu.SetActive(false);
 		yesno_menu.SetActive(false);
@@ -114,19 +114,19 @@ public class popMenu : MonoBehaviour {
 	/// Returns the pending action and resets it to 0, so each action is seen by only one call. Any
 	/// other value returns 0 and is left as it is.
 	/// </summary>
-	public int getActiont(){
-		if(action == 1){
-			action = 0;
-			return 1;
+	public int getAction(){
+		if(action == Define.ACTION_REQUEST_CLEARALL){
+			action = Define.ACTION_REQUEST_STANDBY;
+			return Define.ACTION_REQUEST_CLEARALL;
 		}
-		if(action == 2){
-			action = 0;
-			return 2;
+		if(action == Define.ACTION_REQUEST_SELECT){
+			action = Define.ACTION_REQUEST_STANDBY;
+			return Define.ACTION_REQUEST_SELECT;
 		}
-		if(action == 3){
-			action = 0;
-			return 3;
+		if(action == Define.ACTION_REQUEST_TITLE){
+			action = Define.ACTION_REQUEST_STANDBY;
+			return Define.ACTION_REQUEST_TITLE;
 		}
-		return 0;
+		return Define.ACTION_REQUEST_STANDBY;
 	}
 }
