@@ -33,10 +33,10 @@ public class base_init : MonoBehaviour {
 
 	saveload saveloadObj;
 
-	float basePosX = -0.16f;
-	float basePosY = -1.7f;
+	float basePosX = Define.POS_X_BASE_5;
+	float basePosY = Define.POS_Y_BASE_5;
 
-	float baseSize = 0.63f;
+	float baseSize = Define.BASE_SIZE_5;
 
 	float scaleRate = 1.0f;
 
@@ -205,41 +205,41 @@ public class base_init : MonoBehaviour {
 		default:
 			base_pic = Resources.Load<Sprite>("Img/back_5_5");
 			tableSize = 5;
-			basePosX = -0.16f;
-			basePosY = -1.7f;
-			baseSize = 0.63f;
+			basePosX = Define.POS_X_BASE_5;
+			basePosY = Define.POS_Y_BASE_5;
+			baseSize = Define.BASE_SIZE_5;
 
 			// scaleRate, baseSize and the base positions are tuned together per grid size.
 			// Changing one moves cells off the background sprite.
-			scaleRate = 1.05f;
+			scaleRate = Define.SCALE_5;
 
 			break;
 		case 1:
 			base_pic = Resources.Load<Sprite>("Img/back_10_10");
 			tableSize = 10;
-			basePosX = -0.99f;
-			basePosY = -2.32f;
-			baseSize = 0.43f;
+			basePosX = Define.POS_X_BASE_10;
+			basePosY = Define.POS_Y_BASE_10;
+			baseSize = Define.BASE_SIZE_10;
 
-			scaleRate = 0.7167f;			
+			scaleRate = Define.SCALE_10;			
 			break;
 		case 2:
 			base_pic = Resources.Load<Sprite>("Img/back_15_15");
 			tableSize = 15;
-			basePosX = -1.695f;
-			basePosY = -2.37f;
-			baseSize = 0.33f;
+			basePosX = Define.POS_X_BASE_15;
+			basePosY = Define.POS_Y_BASE_15;
+			baseSize = Define.BASE_SIZE_15;
 
-			scaleRate = 0.55f;
+			scaleRate = Define.SCALE_15;
 			break;
 		case 3:
 			base_pic = Resources.Load<Sprite>("Img/back_20_20");
 			tableSize = 20;
-			basePosX = -1.38f;
-			basePosY = -2.415f;
-			baseSize = 0.2294f;
+			basePosX = Define.POS_X_BASE_20;
+			basePosY = Define.POS_Y_BASE_20;
+			baseSize = Define.BASE_SIZE_20;
 
-			scaleRate = 0.3823f;
+			scaleRate = Define.SCALE_20;
 			break;
 		}
 
@@ -334,28 +334,28 @@ public class base_init : MonoBehaviour {
 		default:
 			// checkBarSize is the bar's length in world units. setCheckBarPos uses half of it to
 			// butt the bar against the grid edge.
-			checkBarSize = 2.49f;
+			checkBarSize = Define.CheckBarSize_5;
 			break;
 		case 1:
 			tempSpr = checkBar_U.GetComponent<SpriteRenderer>();
 			tempSpr.sprite = Resources.Load<Sprite>("Img/cursor_10");
 			tempSpr = checkBar_L.GetComponent<SpriteRenderer>();
 			tempSpr.sprite = Resources.Load<Sprite>("Img/cursor_10");
-			checkBarSize = 1.89f;
+			checkBarSize = Define.CheckBarSize_10;
 			break;
 		case 2:
 			tempSpr = checkBar_U.GetComponent<SpriteRenderer>();
 			tempSpr.sprite = Resources.Load<Sprite>("Img/cursor_15");
 			tempSpr = checkBar_L.GetComponent<SpriteRenderer>();
 			tempSpr.sprite = Resources.Load<Sprite>("Img/cursor_15");
-			checkBarSize = 1.25f;
+			checkBarSize = Define.CheckBarSize_15;
 			break;
 		case 3:
 			tempSpr = checkBar_U.GetComponent<SpriteRenderer>();
 			tempSpr.sprite = Resources.Load<Sprite>("Img/cursor_20");
 			tempSpr = checkBar_L.GetComponent<SpriteRenderer>();
 			tempSpr.sprite = Resources.Load<Sprite>("Img/cursor_20");
-			checkBarSize = 1.6f;
+			checkBarSize = Define.CheckBarSize_20;
 			break;
 		}
 
@@ -414,7 +414,7 @@ public class base_init : MonoBehaviour {
 			}
 		}
 
-		soundWork.playBGM(2);
+		soundWork.playBGM(SoundWork.BGM_GAME);
 
 		cusorCancelArea.SetActive(false);
 
@@ -693,10 +693,10 @@ public class base_init : MonoBehaviour {
 
 				if(workType == 3)
 				{
-					soundWork.playSE(1);
+					soundWork.playSE(SoundWork.SE_E06);
 				}else
 				{
-					soundWork.playSE(2);
+					soundWork.playSE(SoundWork.SE_E07);
 				}
 
 				// The whole grid is saved after every stroke, so a resumed game restores the last
@@ -926,10 +926,10 @@ public class base_init : MonoBehaviour {
 
 					if(workType == 3)
 					{
-						soundWork.playSE(1);
+						soundWork.playSE(SoundWork.SE_E06);
 					}else
 					{
-						soundWork.playSE(2);
+						soundWork.playSE(SoundWork.SE_E07);
 					}
 
 					// After a stroke the cursor stays on the stroke's end cell, so the next stroke
@@ -1235,13 +1235,13 @@ public class base_init : MonoBehaviour {
 
 			if(target == 2)
 			{
-				soundWork.playSE(2);
+				soundWork.playSE(SoundWork.SE_E07);
 			}else if(target == 1)
 			{
-				soundWork.playSE(2);
+				soundWork.playSE(SoundWork.SE_E07);
 			}else if(target == 3)
 			{
-				soundWork.playSE(1);
+				soundWork.playSE(SoundWork.SE_E06);
 			}
 		}else
 		{
@@ -1269,7 +1269,7 @@ public class base_init : MonoBehaviour {
 				checkBar_L.SetActive(false);
 			}
 
-			soundWork.playSE(0);
+			soundWork.playSE(SoundWork.SE_E05);
 		}
 
 	}
@@ -1469,13 +1469,13 @@ public class base_init : MonoBehaviour {
 						if((tX + tY) == (frameCnt / (6-tableSize/5)) )
 						{
 							cellset[tX,(tableSize - tY - 1)].setClearWork(question.getAnsPixel(tX,(tableSize - tY - 1)));
-							soundWork.playSE(2);
+							soundWork.playSE(SoundWork.SE_E07);
 						}
 					}
 				}
 			}else if(frameCnt / (6-tableSize/5) == tableSize * 2)
 			{
-				soundWork.playSE(3);
+				soundWork.playSE(SoundWork.SE_E15);
 			}
 
 			frameCnt++;
@@ -1567,7 +1567,7 @@ public class base_init : MonoBehaviour {
 				Instantiate(Resources.Load("Prefab/firework"),new Vector3(1.42f,basePosY + baseSize * tableSize * Random.value,-3),Quaternion.identity);
 				Instantiate(Resources.Load("Prefab/firework"),new Vector3(2.7f,basePosY + baseSize * tableSize * Random.value,-3),Quaternion.identity);
 
-				soundWork.playSE(4);
+				soundWork.playSE(SoundWork.SE_J09);
 			}
 			frameCnt++;
 

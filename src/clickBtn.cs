@@ -48,14 +48,14 @@ public class clickBtn : MonoBehaviour {
 			soundWork = SoundWork.Instance;
 			if(SE_Type == 1)
 			{
-				soundWork.playSE(5);
+				soundWork.playSE(SoundWork.SE_UI06);
 			}
 			else if(SE_Type == 2)
 			{
-				soundWork.playSE(6);
+				soundWork.playSE(SoundWork.SE_UI07);
 			}
 			else{
-				soundWork.playSE(0);
+				soundWork.playSE(SoundWork.SE_E05);
 			}
 
 			

@@ -25,10 +25,10 @@ public class init : MonoBehaviour {
 		cellset = new cell[5,5];
 		btnSet = new GameBtn[4];
 		
-		float baseX =-0.16f;
-		float baseY =-1.7f;
-		float sizeX = 0.630f;
-		float sizeY = 0.630f;
+		float baseX =Define.POS_X_BASE_5;
+		float baseY =Define.POS_Y_BASE_5;
+		float sizeX = Define.BASE_SIZE_5;
+		float sizeY = Define.BASE_SIZE_5;
 		
 		for(int i=0; i<5; i++) {
 			for(int j=0; j<5; j++) {

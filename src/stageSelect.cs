@@ -67,7 +67,7 @@ public class stageSelect : MonoBehaviour {
 		saveloadObj = gameObject.AddComponent<saveload>();
 		setClearedNum();
 		soundWork = SoundWork.Instance;
-		soundWork.playBGM(1);
+		soundWork.playBGM(SoundWork.BGM_STAGESELECT);
 		
 		string m_language = Application.systemLanguage.ToString();
 		if (m_language != "Japanese"){
@@ -134,7 +134,7 @@ public class stageSelect : MonoBehaviour {
 		pageNow = pageNo;
 		for(int i =0;i<16;i++){
 			// Slot i on page p shows quiz i+(p-1)*16, so page 3 slot 0 is quiz 32. Slots past the
-			// last quiz get 1000, which empties the button.
+			// last quiz get ALL_QUIZ_NUM, which empties the button.
 			if(i + (pageNo-1)*16 < Define.ALL_QUIZ_NUM){
 				if(QuestionA_Sprite [i + (pageNo-1)*16] == null){
 					QuestionA_Sprite [i + (pageNo-1)*16] = Resources.Load <Sprite> (Define.QuestionA_list [i + (pageNo-1)*16]);
@@ -149,7 +149,7 @@ public class stageSelect : MonoBehaviour {
 				stageBtn[i].SetEnabled(true);
 			}
 			else{
-				stageBtn[i].Load(1000,null);
+				stageBtn[i].Load(Define.ALL_QUIZ_NUM,null);
 				stageBtn[i].SetEnabled(false);
 			}
 		}

@@ -33,7 +33,7 @@ public class stagebtn : clickBtn {
 	//クイズNo、クイズ画像を指定して、ロード
 	public void  Load(int no,Sprite quizSprite){
 		rend = GetComponent<SpriteRenderer>();
-		if(no <1000){
+		if(no <Define.ALL_QUIZ_NUM){
 			// The label is 1-based.
 			quizNo.text = (no + 1).ToString();
 			int frame_type = 0;

@@ -33,7 +33,7 @@ public class title : MonoBehaviour {
 			btn_start2[4].SetActive(false);
 		}
 		soundWork = SoundWork.Instance;
-		soundWork.playBGM(0);
+		soundWork.playBGM(SoundWork.BGM_TITLE);
 		
 		string m_language = Application.systemLanguage.ToString();
 		if (m_language != "Japanese"){
