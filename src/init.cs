@@ -64,7 +64,7 @@ public class init : MonoBehaviour {
 		}
 		
 		for(int i=0; i<4; i++) {
-			Vector3 Vector = new Vector3( -0.45f+0.95000005f*i, -3.15f, 0.0f);
+			Vector3 Vector = new Vector3( -0.45f+0.95f*i, -3.15f, 0.0f);
 			GameObject tile = (GameObject)Instantiate(Resources.Load("Prefab/btn_base"), Vector, Quaternion.identity);
 			btnSet[i] = tile.GetComponent<GameBtn>();
 		}
